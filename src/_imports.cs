@@ -1,0 +1,5 @@
+namespace Ralremex.Base.Blazor;
+
+public class _imports : Microsoft.AspNetCore.Components.ComponentBase
+{
+}
