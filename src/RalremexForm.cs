@@ -29,6 +29,8 @@ public class RalremexForm<T> : ComponentBase, IRalremexComponentUpdatable<T>
 
     private bool _initialized = false;
 
+    private Task _lastSetData = Task.CompletedTask;
+
     [Parameter]
     public RenderFragment? Loading { get; set; }
 
@@ -202,27 +204,38 @@ public class RalremexForm<T> : ComponentBase, IRalremexComponentUpdatable<T>
 
     public async Task SetData(T data)
     {
-        foreach (var viewModel in _data)
+        var previous = _lastSetData;
+        var current = new TaskCompletionSource();
+        _lastSetData = current.Task;
+        await previous;
+        try
         {
-            var cc = viewModel.ConfigProperty?.GetValue(data);
+            foreach (var viewModel in _data)
+            {
+                var cc = viewModel.ConfigProperty?.GetValue(data);
          
 
-            if (cc is IRalremexComponentConfig configComponent)
-            {
-                (await viewModel.GetInput()).Config = configComponent;
+                if (cc is IRalremexComponentConfig configComponent)
+                {
+                    (await viewModel.GetInput()).Config = configComponent;
+                }
+                else if (viewModel.FactoryConfig is not null)
+                {
+                    (await viewModel.GetInput()).Config = viewModel.FactoryConfig;
+
+                }
+
+                var value = viewModel.Property.GetValue(data);
+
+                await (await viewModel.GetInput()).SetDataBasic(value);
             }
-            else if (viewModel.FactoryConfig is not null)
-            {
-                (await viewModel.GetInput()).Config = viewModel.FactoryConfig;
 
-            }
-
-            var value = viewModel.Property.GetValue(data);
-
-            await (await viewModel.GetInput()).SetDataBasic(value);
+            await Task.Delay(1);
         }
-
-        await Task.Delay(1);
+        finally
+        {
+            current.SetResult();
+        }
     }
 
 

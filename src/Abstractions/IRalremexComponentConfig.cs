@@ -1,0 +1,7 @@
+namespace Ralremex.Base.Abstractions;
+
+public interface IRalremexComponentConfig
+{
+    string? Class { get; }
+    string? Style { get; }
+}

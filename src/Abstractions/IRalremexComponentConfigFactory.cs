@@ -1,0 +1,6 @@
+namespace Ralremex.Base.Abstractions;
+
+public interface IRalremexComponentConfigFactory
+{
+    Task<IRalremexComponentConfig?> GetConfig(string configName);
+}

@@ -1,0 +1,5 @@
+namespace Ralremex.Base.Abstractions;
+
+public interface IRalremexComponent<T> : IRalremexComponent
+{
+}
