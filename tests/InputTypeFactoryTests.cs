@@ -1,5 +1,4 @@
 using Anum.Blazor.JsStorage;
-using Microsoft.Extensions.DependencyInjection;
 using Ralremex.Base.Abstractions;
 using Ralremex.Base.Blazor.Inputs;
 
