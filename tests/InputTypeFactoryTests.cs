@@ -1,5 +1,7 @@
 using Anum.Blazor.JsStorage;
+using Microsoft.Extensions.DependencyInjection;
 using Ralremex.Base.Abstractions;
+using Ralremex.Base.Blazor.Extents;
 using Ralremex.Base.Blazor.Inputs;
 
 namespace Ralremex.Base.Blazor.Tests;
@@ -7,18 +9,23 @@ namespace Ralremex.Base.Blazor.Tests;
 public class InputTypeFactoryTests
 {
     [Fact]
-    public void RegisterPutsOneGeneralFactoryWithTheDownloadService()
+    public void RegisterPutsOneGeneralFactoryWithTheDownloadServiceInEachCollection()
     {
-        var factory = Assert.Single(TestHost.Services, d => d.ServiceType == typeof(IRalremexInputTypeFactory));
-        Assert.IsType<GeneralInputTypeFactory>(factory.ImplementationInstance);
-        Assert.Single(TestHost.Services, d => d.ServiceType == typeof(IJSDownloadService));
+        foreach (var services in new[] { new ServiceCollection(), new ServiceCollection() })
+        {
+            services.RegisterRalremexInputTypeFactory<GeneralInputTypeFactory>();
+            services.RegisterRalremexInputTypeFactory<ExtraInputTypeFactory>();
+            var factory = Assert.Single(services, d => d.ServiceType == typeof(IRalremexInputTypeFactory));
+            Assert.IsType<GeneralInputTypeFactory>(factory.ImplementationInstance);
+            Assert.Single(services, d => d.ServiceType == typeof(IJSDownloadService));
+        }
     }
 
     [Fact]
     public void GetTypeAnswersItsOwnNamesAsksTheOthersAndThrowsForUnknown()
     {
-        var factory = (IRalremexInputTypeFactory)TestHost.Services
-            .Single(d => d.ServiceType == typeof(IRalremexInputTypeFactory)).ImplementationInstance!;
+        using var context = TestHost.NewContext();
+        var factory = context.Services.GetRequiredService<IRalremexInputTypeFactory>();
 
         Assert.Equal(typeof(RalremexForm<>), factory.GetType("FormRalremexInput"));
         Assert.Equal(typeof(RalremexBasicHTMLInput<>), factory.GetType("RalremexBasicHTMLInput"));

@@ -6,19 +6,19 @@ namespace Ralremex.Base.Blazor.Extents;
 
 public static class ServiceCollectionExtent
 {
-    private static GeneralInputTypeFactory? _inputTypeFactory;
-
     public static IServiceCollection RegisterRalremexInputTypeFactory<T>(this IServiceCollection services)
         where T : class, IRalremexInputTypeFactory, new()
     {
-        if (_inputTypeFactory is null)
+        var inputTypeFactory = services.FirstOrDefault(d => d.ServiceType == typeof(IRalremexInputTypeFactory))
+            ?.ImplementationInstance as GeneralInputTypeFactory;
+        if (inputTypeFactory is null)
         {
-            _inputTypeFactory = new GeneralInputTypeFactory();
-            services.AddSingleton<IRalremexInputTypeFactory>(_inputTypeFactory);
+            inputTypeFactory = new GeneralInputTypeFactory();
+            services.AddSingleton<IRalremexInputTypeFactory>(inputTypeFactory);
             services.RegisterJsDownloadService();
         }
 
-        _inputTypeFactory.RegisterFactory<T>();
+        inputTypeFactory.RegisterFactory<T>();
         return services;
     }
 }
