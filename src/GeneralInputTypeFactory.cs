@@ -12,19 +12,18 @@ public class GeneralInputTypeFactory : IRalremexInputTypeFactory
         if(typeof(T).IsAssignableTo(typeof(GeneralInputTypeFactory)))
             return;
 
-        _factories.Add((T)Activator.CreateInstance(typeof(T))!);
+        _factories.Add(new T());
     }
 
     public Type GetType(string inputName)
     {
-        var type = inputName switch
+        return inputName switch
         {
             "FormRalremexInput" => typeof(RalremexForm<>),
             "RalremexBasicHTMLInput" => typeof(RalremexBasicHTMLInput<>),
             "BasicHTMLFileInput" => typeof(RalremexBasicHTMLFileInput<>),
             _ => OtherFactoriesGetType(inputName)
         };
-        return type;
     }
 
     private Type OtherFactoriesGetType(string inputName)
