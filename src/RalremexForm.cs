@@ -101,10 +101,10 @@ public class RalremexForm<T> : ComponentBase, IRalremexComponentUpdatable<T>
 
             if (attribute == null) continue;
 
-            IRalremexComponentConfig? cc = null;
+            IRalremexComponentConfig? factoryConfig = null;
             if (ConfigFactory is not null && attribute.ConfigName is not null)
             {
-                cc = await ConfigFactory.GetConfig(attribute.ConfigName);
+                factoryConfig = await ConfigFactory.GetConfig(attribute.ConfigName);
             }
 
             var inputType = InputTypeFactory.GetType(attribute.InputName);
@@ -121,7 +121,7 @@ public class RalremexForm<T> : ComponentBase, IRalremexComponentUpdatable<T>
                 Attribute = attribute,
                 Property = propertyInfo,
                 ConfigProperty = typeof(T).GetProperty(propertyInfo.Name + "RalremexInputConfig"),
-                FactoryConfig = cc,
+                FactoryConfig = factoryConfig,
                 ReadOnly = ReadOnly || attribute.ReadOnly
             };
 
@@ -192,7 +192,7 @@ public class RalremexForm<T> : ComponentBase, IRalremexComponentUpdatable<T>
     {
         foreach (var viewModel in _data)
         {
-            var value =  await (Task<object?>)(await viewModel.GetInput()).GetDataBasic();
+            var value = await (await viewModel.GetInput()).GetDataBasic();
 
             if (viewModel.Property.CanWrite)
             {
@@ -212,10 +212,10 @@ public class RalremexForm<T> : ComponentBase, IRalremexComponentUpdatable<T>
         {
             foreach (var viewModel in _data)
             {
-                var cc = viewModel.ConfigProperty?.GetValue(data);
+                var configValue = viewModel.ConfigProperty?.GetValue(data);
          
 
-                if (cc is IRalremexComponentConfig configComponent)
+                if (configValue is IRalremexComponentConfig configComponent)
                 {
                     (await viewModel.GetInput()).Config = configComponent;
                 }
